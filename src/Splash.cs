@@ -15,7 +15,7 @@ public class Splash : MonoBehaviour
 
         if (Application.platform == RuntimePlatform.Android)
         {
-            AdsManager.instance.showAd(adLocation.SplashAd);
+            AdsManager.instance.showAd(adLocation.Splash);
         }
 
         yield return new WaitForSeconds(2f);
