@@ -661,13 +661,13 @@ public class AdsManager : MonoBehaviour
         return false;
     }
     /// <summary>
-    /// Adds a flat 300 to the saved "Cash" value. GetInt returns 0 when the key is missing, so a
+    /// Adds a flat 300 to the saved "TotalCoins" value. GetInt returns 0 when the key is missing, so a
     /// first reward stores 300, and a balance of 1200 becomes 1500. PlayerPrefs writes to disk on a
     /// normal quit or on PlayerPrefs.Save.
     /// </summary>
     public void adReward()
     {
-        PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") + 300);
+        PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 300);
     }
     /// <summary>
     /// Called only from the StartApp ad event callbacks, true on receive and false on failure.

@@ -108,6 +108,7 @@ public class MainMenuController : MonoBehaviour
 
     public void buttonClick()
     {
+        SoundsManager.instance.Play_Sound(SoundsLocation.ButtonSound);
     }
 
     public void Rate()
@@ -369,6 +370,7 @@ public class MainMenuController : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android)
         {
+            AdsManager.instance.isVideoReady();
         }
     }
 

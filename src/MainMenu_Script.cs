@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using System;
 
 /// <summary>
@@ -176,6 +177,21 @@ public class MainMenu_Script : MonoBehaviour
 		cashAdded = int.Parse (bonusPoints);
 		if (string.IsNullOrEmpty(zoneId))
 			zoneId = null;
+		if (Advertisement.IsReady (zoneId)) {
+			ShowOptions options = new ShowOptions ();
+			options.resultCallback = HandleShowResult;
+			Advertisement.Show (zoneId, options);
+		} else {
+			VideoNotShow ();
+		}
+	}
+	void HandleShowResult (ShowResult result)
+	{
+		if (result == ShowResult.Finished) {
+			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + cashAdded);
+			TotalCoins.text = (PlayerPrefs.GetInt ("TotalCoins")).ToString ();
+			Congratulaion ();
+		}
 	}
 	public void VideoNotShow()
 	{

@@ -35,6 +35,7 @@ public class SoundsManager : MonoBehaviour
 
         {
             instance = this;
+            SceneManager.sceneLoaded += OnSceneLoaded;
         }
         else
 

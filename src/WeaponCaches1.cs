@@ -168,6 +168,7 @@ public class WeaponCaches1 : MonoBehaviour
     }
     public void Yes_buyGun()
     {
+        buyGun();
     }
 
     public void No_Buy()

@@ -26,6 +26,16 @@ namespace UnityEngine
             return !(x == y);
         }
 
+        public override bool Equals(object other)
+        {
+            return other is Object obj && this == obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+
         public static implicit operator bool(Object obj)
         {
             return obj != null;
