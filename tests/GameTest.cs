@@ -32,11 +32,22 @@ public abstract class GameTest : IDisposable
         get { return log.ToString(); }
     }
 
+    protected int Count(string text)
+    {
+        return Log.Split(text).Length - 1;
+    }
+
     protected static void Load(string scene)
     {
         SceneManager.LoadScene(scene);
         Engine.Frame();
         Engine.Frame();
+    }
+
+    protected static void Boot(string scene)
+    {
+        Load("Splash");
+        Load(scene);
     }
 
     protected static GameObject Named(string name)
