@@ -199,13 +199,7 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        Transform parentTransform;
-
-        public Transform parent
-        {
-            get { return parentTransform; }
-            set { parentTransform = value; Engine.Sync(); }
-        }
+        public Transform parent { get; set; }
 
         public Vector3 localEulerAngles { get; set; }
 
