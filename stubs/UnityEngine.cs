@@ -85,6 +85,10 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            if (activeSelf == value)
+            {
+                return;
+            }
             activeSelf = value;
             Engine.Sync();
         }
