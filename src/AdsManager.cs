@@ -51,6 +51,11 @@ public class AdsManager : MonoBehaviour
         ChartboostSDK.Chartboost.didCompleteRewardedVideo += new System.Action<ChartboostSDK.CBLocation, int>(this.didCompleteRewardedVideo);
         ChartboostSDK.Chartboost.didCloseRewardedVideo += new System.Action<ChartboostSDK.CBLocation>(this.didCloseRewardedVideo);
     }
+    void OnDisable()
+    {
+        ChartboostSDK.Chartboost.didCompleteRewardedVideo -= new System.Action<ChartboostSDK.CBLocation, int>(this.didCompleteRewardedVideo);
+        ChartboostSDK.Chartboost.didCloseRewardedVideo -= new System.Action<ChartboostSDK.CBLocation>(this.didCloseRewardedVideo);
+    }
     // Use this for initialization
     void Start()
     {
@@ -77,9 +82,7 @@ public class AdsManager : MonoBehaviour
     public void requestUnity()
     {
 
-        // This start-up call uses its own literal game ID, while every later re-initialise uses
-        // the UnityGameID field. Changing the game means updating both.
-        UnityEngine.Advertisements.Advertisement.Initialize("YOUR_UNITY_ADS_INIT_GAME_ID", false);
+        UnityEngine.Advertisements.Advertisement.Initialize(UnityGameID, false);
 
     }
 
@@ -559,7 +562,6 @@ public class AdsManager : MonoBehaviour
                         {
                             UnityEngine.Advertisements.Advertisement.Show(placementID, new UnityEngine.Advertisements.ShowOptions() { resultCallback = HandleShowResult });
                             UnityEngine.Advertisements.Advertisement.Initialize(UnityGameID, false);
-                            adReward();
 
                         }
                         else
@@ -568,7 +570,6 @@ public class AdsManager : MonoBehaviour
                             {
                                 Heyzap.HZIncentivizedAd.Show();
                                 Heyzap.HZIncentivizedAd.Fetch();
-                                adReward();
                             }
                             else
                             {
@@ -576,7 +577,6 @@ public class AdsManager : MonoBehaviour
                                 {
                                     ChartboostSDK.Chartboost.showRewardedVideo (ChartboostSDK.CBLocation.Default);
                                     ChartboostSDK.Chartboost.cacheRewardedVideo (ChartboostSDK.CBLocation.Default);
-                                    adReward();
                                 }
                                 else
                                 {
@@ -692,7 +692,6 @@ public class AdsManager : MonoBehaviour
             UnityEngine.Advertisements.Advertisement.Show(placementID, new UnityEngine.Advertisements.ShowOptions() { resultCallback = HandleShowResult });
             UnityEngine.Advertisements.Advertisement.Initialize(UnityGameID, false);
         }
-        adReward();
     }
     public void showAdmobRewaredVideo()
     {
@@ -701,8 +700,8 @@ public class AdsManager : MonoBehaviour
 
             GoogleMobileAdsDemoScript.instance.ShowRewardBasedVideo();
             GoogleMobileAdsDemoScript.instance.RequestRewardBasedVideo();
+            adReward();
         }
-        adReward();
     }
     public void showHeyzApRewarded()
     {
@@ -712,7 +711,6 @@ public class AdsManager : MonoBehaviour
             Heyzap.HZIncentivizedAd.Fetch();
             
         }
-        adReward();
     }
     public void showStartAppRewarded()
     {
@@ -722,7 +720,6 @@ public class AdsManager : MonoBehaviour
             StartAppWrapper.loadAd(StartAppWrapper.AdMode.REWARDED_VIDEO, adEventListener);
 
         }
-        adReward();
     }
 
     /// <summary>
@@ -744,7 +741,6 @@ public class AdsManager : MonoBehaviour
             ChartboostSDK.Chartboost.showRewardedVideo (ChartboostSDK.CBLocation.Default);
             ChartboostSDK.Chartboost.cacheRewardedVideo (ChartboostSDK.CBLocation.Default);
         }
-        adReward();
     }
     /// <summary>
     /// The reward amount Chartboost passes in is ignored. The credit is always the fixed 300 from

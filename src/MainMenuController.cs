@@ -267,8 +267,6 @@ public class MainMenuController : MonoBehaviour
     public void ExitYes()
     {
         Application.Quit();
-        // If this write is saved, the next Awake resets TotalCoins to 500.
-        PlayerPrefs.SetInt("GamePlayFirstTime", 0);
     }
 
     public void ExitNo()

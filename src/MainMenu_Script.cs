@@ -40,10 +40,10 @@ public class MainMenu_Script : MonoBehaviour
 		if (PlayerPrefs.GetInt ("FirstTimeCoins") == 0)
 		{
 			PlayerPrefs.SetInt ("TotalCoins", 100);
-			TotalCoins.text = (PlayerPrefs.GetInt ("TotalCoins")).ToString ();
 			PlayerPrefs.SetInt ("FirstTimeCoins", 1);
 
 		}
+		TotalCoins.text = (PlayerPrefs.GetInt ("TotalCoins")).ToString ();
 
 	}
 	void OnEnable()

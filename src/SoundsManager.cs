@@ -139,8 +139,8 @@ public class SoundsManager : MonoBehaviour
         }
         else if (Soundss == SoundsLocation.Resume)
         {
-            GamePlayMusic.Play();
-            ArmyGamePlayMusic.Play();
+            GamePlayMusic.UnPause();
+            ArmyGamePlayMusic.UnPause();
         }
         else if (Soundss == SoundsLocation.LevelComplete)
         {

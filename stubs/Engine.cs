@@ -1,8 +1,8 @@
 // The engine stand-in's own part, in place of the Unity player loop: scene builders registered by
 // name, one frame at a time (fixed step, scaled by Time.timeScale), key presses, and a reset for
 // tests. Lifecycle as Unity runs it: Awake then OnEnable when an object is first active, Start
-// before its first Update, coroutines stopped when their object is deactivated, Destroy and
-// LoadScene applied at the end of the frame.
+// before its first Update, OnDisable and coroutines stopped when their object is deactivated or
+// destroyed, Destroy and LoadScene applied at the end of the frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -147,8 +147,7 @@ namespace UnityEngine
                     }
                     else if (!active && behaviour.wasEnabled)
                     {
-                        behaviour.wasEnabled = false;
-                        StopCoroutines(behaviour);
+                        Disable(behaviour);
                     }
                 }
             }
@@ -162,6 +161,16 @@ namespace UnityEngine
         static bool Runs(MonoBehaviour behaviour)
         {
             return !behaviour.destroyed && behaviour.enabled && behaviour.awoken && behaviour.gameObject.activeInHierarchy;
+        }
+
+        static void Disable(MonoBehaviour behaviour)
+        {
+            if (behaviour.wasEnabled)
+            {
+                behaviour.wasEnabled = false;
+                behaviour.Call("OnDisable");
+            }
+            StopCoroutines(behaviour);
         }
 
         static void StopCoroutines(MonoBehaviour behaviour)
@@ -222,8 +231,8 @@ namespace UnityEngine
                 }
                 else if (obj is MonoBehaviour behaviour)
                 {
+                    Disable(behaviour);
                     behaviour.destroyed = true;
-                    StopCoroutines(behaviour);
                 }
                 else
                 {
@@ -238,11 +247,11 @@ namespace UnityEngine
             go.destroyed = true;
             foreach (Component component in go.components)
             {
-                component.destroyed = true;
                 if (component is MonoBehaviour behaviour)
                 {
-                    StopCoroutines(behaviour);
+                    Disable(behaviour);
                 }
+                component.destroyed = true;
             }
             objects.Remove(go);
         }

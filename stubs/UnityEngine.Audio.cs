@@ -1,5 +1,5 @@
-// Stand-in for Unity's audio: AudioSource logs Play/Stop/Pause and keeps isPlaying; AudioMixer keeps
-// its exposed parameters. No sound is made.
+// Stand-in for Unity's audio: AudioSource logs Play/Stop/Pause/UnPause and keeps isPlaying (UnPause
+// resumes only a paused source); AudioMixer keeps its exposed parameters. No sound is made.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,22 +8,37 @@ namespace UnityEngine
     {
         public bool isPlaying { get; private set; }
 
+        bool paused;
+
         public void Play()
         {
             isPlaying = true;
+            paused = false;
             Debug.Log("[Audio] " + name + " play");
         }
 
         public void Stop()
         {
             isPlaying = false;
+            paused = false;
             Debug.Log("[Audio] " + name + " stop");
         }
 
         public void Pause()
         {
+            paused |= isPlaying;
             isPlaying = false;
             Debug.Log("[Audio] " + name + " pause");
+        }
+
+        public void UnPause()
+        {
+            if (paused)
+            {
+                isPlaying = true;
+                paused = false;
+                Debug.Log("[Audio] " + name + " unpause");
+            }
         }
     }
 }

@@ -65,9 +65,32 @@ public class AdsTests : GameTest
         Assert.True(ads.wantToSeeVideoAD.activeSelf);
         ads.Yes();
         Assert.Contains("[UnityAds] rewardedVideo shown", Log);
-        Assert.Equal(500 + 300 + 300, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal(500 + 300, PlayerPrefs.GetInt("TotalCoins"));
         ads.No();
         Assert.False(ads.wantToSeeVideoAD.activeSelf);
+    }
+
+    [Fact]
+    public void EachRewardedShowCreditsOnceAndNothingShownCreditsNothing()
+    {
+        Load("Splash");
+        Load("Splash");
+        AdsManager ads = AdsManager.instance;
+        ads.Yes();
+        Advertisement.Show(AdsManager.placementID);
+        ads.Yes();
+        Advertisement.Show(AdsManager.placementID);
+        HZIncentivizedAd.Show();
+        ads.Yes();
+        Assert.Equal(1, Count("[Chartboost] rewarded video at Default shown"));
+        Assert.Equal(4 * 300, PlayerPrefs.GetInt("TotalCoins"));
+
+        ads.showUnityRewarded();
+        ads.showHeyzApRewarded();
+        ads.showAdmobRewaredVideo();
+        ads.showChartboostRewarded();
+        ads.showStartAppRewarded();
+        Assert.Equal(6 * 300, PlayerPrefs.GetInt("TotalCoins"));
     }
 
     [Fact]

@@ -48,8 +48,6 @@ public class MenuTests : GameTest
         Assert.True(menu.isback);
         menu.ExitNo();
         Assert.False(menu.isback);
-        menu.ExitYes();
-        Assert.Equal(0, PlayerPrefs.GetInt("GamePlayFirstTime"));
     }
 
     [Fact]
@@ -57,6 +55,7 @@ public class MenuTests : GameTest
     {
         Boot("MainMenu");
         PlayerPrefs.SetInt("TotalCoins", 42);
+        Find<MainMenuController>().ExitYes();
         Load("MainMenu");
         Assert.Equal(42, PlayerPrefs.GetInt("TotalCoins"));
         Load("Menu");

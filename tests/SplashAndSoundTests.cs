@@ -36,6 +36,8 @@ public class SplashAndSoundTests : GameTest
 
         Load("Army_Environment");
         sounds.Play_Sound(SoundsLocation.GamePlayMusic);
+        sounds.Play_Sound(SoundsLocation.Pause);
+        sounds.Play_Sound(SoundsLocation.Resume);
         Assert.True(sounds.ArmyGamePlayMusic.isPlaying);
         Assert.False(sounds.GamePlayMusic.isPlaying);
         Assert.False(sounds.MainMenuMusic.isPlaying);

@@ -67,7 +67,7 @@ public class StoreTests : GameTest
         Assert.Equal(300, PlayerPrefs.GetInt("TotalCoins"));
         Assert.Equal(1, PlayerPrefs.GetInt("isWeapon1Purchased"));
         store.Video();
-        Assert.Equal(900, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal(600, PlayerPrefs.GetInt("TotalCoins"));
 
         Advertisement.Show();
         Chartboost.showRewardedVideo(CBLocation.Default);
