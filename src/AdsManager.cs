@@ -48,13 +48,13 @@ public class AdsManager : MonoBehaviour
     {
         // Chartboost reports a completed rewarded video through this event, and the handler
         // credits the player.
-        ChartboostSDK.Chartboost.didCompleteRewardedVideo += new System.Action<ChartboostSDK.CBLocation, int>(this.didCompleteRewardedVideo);
-        ChartboostSDK.Chartboost.didCloseRewardedVideo += new System.Action<ChartboostSDK.CBLocation>(this.didCloseRewardedVideo);
+        ChartboostSDK.Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
+        ChartboostSDK.Chartboost.didCloseRewardedVideo += didCloseRewardedVideo;
     }
     void OnDisable()
     {
-        ChartboostSDK.Chartboost.didCompleteRewardedVideo -= new System.Action<ChartboostSDK.CBLocation, int>(this.didCompleteRewardedVideo);
-        ChartboostSDK.Chartboost.didCloseRewardedVideo -= new System.Action<ChartboostSDK.CBLocation>(this.didCloseRewardedVideo);
+        ChartboostSDK.Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
+        ChartboostSDK.Chartboost.didCloseRewardedVideo -= didCloseRewardedVideo;
     }
     // Use this for initialization
     void Start()
