@@ -29,7 +29,7 @@ public class MainMenuController : MonoBehaviour
     /// <summary>
     /// Static so the value survives the scene change; levelsToGamePlay only acts on 1 or 2.
     /// </summary>
-    public static int Environmetnt_Index;
+    public static int Environment_Index;
     public float BtnsFlashingSpeed;
 
     public bl_SceneLoader Loading;
@@ -249,13 +249,13 @@ public class MainMenuController : MonoBehaviour
         buttonClick();
 
         // Any index other than 1 or 2 loads nothing and shows no ad.
-        if (Environmetnt_Index == 1)
+        if (Environment_Index == 1)
         {
                 Loading.LoadLevel("Urban City");
                 AdsManager.instance.showAd(adLocation.Loading);
             
         }
-        else if (Environmetnt_Index == 2)
+        else if (Environment_Index == 2)
         {
                 Loading.LoadLevel("UCP Environment");
                 AdsManager.instance.showAd(adLocation.Loading);
@@ -276,8 +276,8 @@ public class MainMenuController : MonoBehaviour
 
     public void ModeSelect(int Mode_index)
     {
-        Environmetnt_Index = Mode_index;
-        Debug.Log("mode" + Environmetnt_Index);
+        Environment_Index = Mode_index;
+        Debug.Log("mode" + Environment_Index);
         buttonClick();
         ModeNextBtn.interactable = true;
         playBtn.SetActive(true);

@@ -96,29 +96,29 @@ public class SoundsManager : MonoBehaviour
 
 
 
-    public void Play_Sound(SoundsLocation Soundss)
+    public void Play_Sound(SoundsLocation Location)
 
 
     {
-        if (Soundss == SoundsLocation.MainMenu)
+        if (Location == SoundsLocation.MainMenu)
         {
             MainMenuMusic.Play();
             GamePlayMusic.Stop();
             ArmyGamePlayMusic.Stop();
         }
-        else if (Soundss == SoundsLocation.LevelSelection)
+        else if (Location == SoundsLocation.LevelSelection)
         {
             MainMenuMusic.Stop();
             GamePlayMusic.Stop();
             ArmyGamePlayMusic.Stop();
         }
-        else if (Soundss == SoundsLocation.Store)
+        else if (Location == SoundsLocation.Store)
         {
             MainMenuMusic.Stop();
             GamePlayMusic.Stop();
             ArmyGamePlayMusic.Stop();
         }
-        else if (Soundss == SoundsLocation.GamePlayMusic)
+        else if (Location == SoundsLocation.GamePlayMusic)
         {
             // Gameplay music is chosen by scene name. Any other scene gets none, though the menu
             // music still stops.
@@ -132,34 +132,34 @@ public class SoundsManager : MonoBehaviour
             }
             MainMenuMusic.Stop();
         }
-        else if (Soundss == SoundsLocation.Pause)
+        else if (Location == SoundsLocation.Pause)
         {
             GamePlayMusic.Pause();
             ArmyGamePlayMusic.Pause();
         }
-        else if (Soundss == SoundsLocation.Resume)
+        else if (Location == SoundsLocation.Resume)
         {
             GamePlayMusic.UnPause();
             ArmyGamePlayMusic.UnPause();
         }
-        else if (Soundss == SoundsLocation.LevelComplete)
+        else if (Location == SoundsLocation.LevelComplete)
         {
             LevelComplete_DS.Play();
             GamePlayMusic.Pause();
             ArmyGamePlayMusic.Pause();
         }
-        else if (Soundss == SoundsLocation.LevelFail)
+        else if (Location == SoundsLocation.LevelFail)
         {
             LevelFail_DS.Play();
             GamePlayMusic.Pause();
             ArmyGamePlayMusic.Pause();
         }
-        else if (Soundss == SoundsLocation.pickup)
+        else if (Location == SoundsLocation.pickup)
         {
             GamePlayMusic.Pause();
             ArmyGamePlayMusic.Pause();
         }
-        else if (Soundss == SoundsLocation.ButtonSound)
+        else if (Location == SoundsLocation.ButtonSound)
         {
             ButtonSound.Play();
 
